@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MessageSkip : MonoBehaviour {
+
+	void OnMouseDown() {
+		SceneChanger.ChangeScene(StoryController.instance.nextScene);
+	}
+	
+}

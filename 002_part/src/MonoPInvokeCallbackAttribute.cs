@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Marker only: the constructor keeps nothing from its type argument.
+/// </summary>
+public sealed class MonoPInvokeCallbackAttribute : Attribute {
+	public MonoPInvokeCallbackAttribute(Type type) {
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class item_light : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    void OnTriggerEnter2D(Collider2D c)
+    {
+        // Any collider triggers the pickup.
+        SaveManager.SetItemLight(1);
+        Destroy(gameObject);
+    }
+}
