@@ -63,6 +63,7 @@ public class ServerManager : MonoBehaviour {
 
         // IGAWORKSのセットアップ
         InitIGAWorks();
+        StartCoroutine(Init()); // the start: nothing else starts Init
     }
 
     /*

@@ -4,7 +4,8 @@ public class LithingMoney : MonoBehaviour {
     private Material money_material;
     // Use this for initialization
 	void Start () {
-        // money_material is never assigned in this class.
+        // Mended: money_material was never assigned; it is the object's own material.
+        money_material = renderer.material;
         money_material.color = Color.magenta;
 	}
 

@@ -128,11 +128,11 @@ public class MessageController : MonoBehaviour {
 	
 	// CommandClickWait
 	IEnumerator CommandClickWait() {
-		// isClick is never cleared here, so after the first click every later "[l]" passes at
-		// once.
+		// Mended: the tap that ends the wait is cleared, so each "[l]" waits for a tap of its own.
 		while (!mb.isClick) {
 			yield return null;
 		}
+		mb.isClick = false;
 	}
 	
 	// CommandBackGroundChange
@@ -283,6 +283,28 @@ public class MessageController : MonoBehaviour {
 				yield break;
 			}
 		}
+		
+		// Mended: the image was never shown; it is placed as StoryController.CommandImage places it,
+		// found again by its name among the StoryImage objects.
+		GameObject targetObj = null;
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("StoryImage")) {
+			if (go.name == name) {
+				targetObj = go;
+				break;
+			}
+		}
+		if (targetObj == null) {
+			targetObj = new GameObject(name);
+			targetObj.AddComponent<SpriteRenderer>();
+			targetObj.tag = "StoryImage";
+			targetObj.transform.parent = transform;
+		}
+		targetObj.transform.position = pos;
+		targetObj.transform.rotation = rot;
+		targetObj.transform.localScale = scale;
+		SpriteRenderer srChara = targetObj.GetComponent<SpriteRenderer>();
+		srChara.sprite = Resources.Load<Sprite>("Texture/story/" + filepath.Replace("\r", string.Empty));
+		srChara.color = col;
 	}
 
 	void Start() {
