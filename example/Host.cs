@@ -12,6 +12,7 @@ public static class Program {
 		Host.Start(string.IsNullOrEmpty(data) ? "run/data" : data);
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null && Host.Command(line)) { }
+		Host.End();
 	}
 }
 
@@ -28,6 +29,13 @@ public static class Host {
 		Stopwatch clock = Stopwatch.StartNew();
 		while (Application.loadedLevelName != "01.title" && !Engine.QuitRequested && clock.ElapsedMilliseconds < 20000) Frame();
 		Frame(); // the title's Start
+	}
+
+	/// <summary>The app closes as Unity's does: OnApplicationQuit, then every object is destroyed (OnDestroy), prefs written.</summary>
+	public static void End () {
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>()) Send(go, "OnApplicationQuit");
+		Engine.Reset();
+		PlayerPrefs.Save();
 	}
 
 	/// <summary>One frame, with a 1 ms sleep so network answers can arrive.</summary>

@@ -1,7 +1,10 @@
 #!/bin/bash
 # Starts the game: the AMS stand-in on a free loopback port, then the host with http_proxy pointing
-# at it; typed lines go to the host's stdin. Builds nothing (dotnet build example/Example.csproj first).
+# at it; typed lines go to the host's stdin. Builds both first (build output goes to stderr).
 cd "$(dirname "$0")/.."
+for p in example/Example.csproj stubs/AmsServer/AmsServer.csproj; do
+	dotnet build "$p" -nologo -v q >&2 || exit 1
+done
 port=${AMS_PORT:-18080}
 while (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; do port=$((port + 1)); done
 mono stubs/AmsServer/bin/Debug/net48/AmsServer.exe $port >&2 &
