@@ -5,6 +5,8 @@ using static Host;
 
 public static class Scenes {
 	static readonly Type SR = typeof(SpriteRenderer), Audio = typeof(AudioSource);
+	// Blank placeholders for the art and sounds that aren't here: only their names tell them apart.
+	static readonly Sprite ItemOn = new Sprite { name = "item_on" }, ItemOff = new Sprite { name = "item_off" };
 
 	/// <summary>Engine.SceneBuilder: creates the objects of scene name.</summary>
 	public static void Build (string name) {
@@ -113,7 +115,7 @@ public static class Scenes {
 		for (int i = 0; i < 3; i++) {
 			int k = i;
 			GameObject b = Btn(names[i], items, -1.5f + 1.5f * i, 0, use[i]);
-			Add<is_active_item>(Obj(names[i] + "_icon", b, 0, 0.4f, SR), c => c.foot_light_map = k);
+			Add<is_active_item>(Obj(names[i] + "_icon", b, 0, 0.4f, SR), c => { c.foot_light_map = k; c.active = ItemOn; c.not_active = ItemOff; });
 			GameObject num = Obj(names[i] + "_num", b, 0.4f, -0.3f, typeof(TextMesh));
 			Add<SetItemNum>(num, s => { s.type = k; s.text_mesh = num.GetComponent<TextMesh>(); });
 		}
@@ -150,8 +152,10 @@ public static class Scenes {
 		SceneBtn("title", bar, 1, -1.5f, "01.title");
 	}
 
+	/// <summary>Result drives it too: it loads the save and keeps it when the scene goes, so the retry's take-back stays.</summary>
 	public static void GameOver () {
 		Common();
+		Obj("Result", null, 0, 0, typeof(Result));
 		Add<scene_button>(Btn("retry", null, 0, 0, typeof(reset_money)), b => b.target_scene = "04.game");
 		SceneBtn("title", null, 0, -1.5f, "01.title");
 	}
@@ -164,7 +168,7 @@ public static class Scenes {
 		for (int i = 0; i < 3; i++) {
 			int k = i;
 			GameObject b = Add<shop_button>(Btn("buy_" + names[i], null, -2 + 2 * i, 0), s => { s.price = 100 * (k + 1); s.foot_light_map = k; });
-			Add<is_buy_item>(b, s => s.foot_light_map = k);
+			Add<is_buy_item>(b, s => { s.foot_light_map = k; s.active = ItemOn; s.not_active = ItemOff; });
 			Add<price>(Digits(Obj("price_" + names[i], b, 0, -0.8f), 3), p => p.price_num = 100 * (k + 1));
 		}
 		Digits(Obj("money", null, 2, 4, typeof(money)), 5);
@@ -187,7 +191,7 @@ public static class Scenes {
 		Btn("reopening", null, 0, -2, typeof(ReOpning));
 		GameObject op = Add<movei>(Obj("opening_animation", null, 0, 0, SR, typeof(Animator)));
 		op.transform.position = new Vector3(0, 0, 30);
-		Add<SoundManager>(Obj("SoundManager", null, 0, 0, Audio), s => s.sound = new AudioClip[2]);
+		Add<SoundManager>(Obj("SoundManager", null, 0, 0, Audio), s => s.sound = new[] { new AudioClip { name = "opening" }, new AudioClip { name = "album" } });
 		Add<TextMesh>(Obj("roll_text", null, 0, 3.5f, typeof(RollText)), t => t.text = "Thank you for playing");
 		Obj("money_light", null, 0, 3, SR, typeof(MoneyLight));
 		Obj("money_glow", null, 0, 3, SR, typeof(LithingMoney));

@@ -118,7 +118,11 @@ public class ServerManager : MonoBehaviour {
 		}
 
         // ネットからの情報持ってくる
+        // Mended: the chips are added to the loaded save, kept, and taken off the server, as Renew does.
+        SaveManager.DataLoad();
         yield return StartCoroutine(ServerToLocal());
+        yield return StartCoroutine(LocalToServer());
+        SaveManager.DataSave();
 		int bit = 0;
 		foreach (SceneSelector flag in this.target_scene) {
 			bit |= (int)flag;
