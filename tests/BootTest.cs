@@ -17,7 +17,7 @@ public class BootTest : GameTest {
 		try {
 			Host.Start(data);
 			Assert.Contains("text=\"250P get!\"", Engine.Show());
-			Assert.Equal(250, Ams.Money);
+			Assert.Equal(250, Money);
 			Assert.Equal(0, Ams.Chips()); // taken, not granted again at the next start
 		} finally {
 			Ams.SetChips(0);

@@ -31,6 +31,8 @@ public abstract class GameTest : IDisposable {
 
 	protected string Log { get { return log.ToString(); } }
 
+	protected static int Money { get { return SaveManager.FindSaveData().money; } }
+
 	/// <summary>Runs typed lines as a person would; several lines may be given at once.</summary>
 	protected void Do (params string[] lines) {
 		foreach (string line in lines) Host.Command(line);

@@ -7,7 +7,6 @@ static class Person {
 	public static readonly string[] ToStage = { "tap start", "wait 60", "tap play", "wait 60" };
 	public static readonly string[] ToResult = { "tap start", "wait 60", "tap play", "wait 60", "tap MessageBox", "wait 30",
 		"tap MessageBox", "wait 200", "enter player goal_stairs", "wait 90" };
-	public static int Money { get { return SaveManager.FindSaveData().money; } }
 }
 
 public class MenuTests : GameTest {
@@ -38,15 +37,15 @@ public class MenuTests : GameTest {
 	[Fact]
 	public void GameOverRetryTakesBackTheRunsCoins () {
 		Do(Person.ToStage);
-		int before = Person.Money;
+		int before = Money;
 		Do("enter player item_money_small(Clone)");
-		Assert.InRange(Person.Money - before, 10, 50);
+		Assert.InRange(Money - before, 10, 50);
 		player_hp.current_hp = -1;
 		Do("wait 40");
 		Assert.Equal("09.game_over", Application.loadedLevelName);
 		Do("tap retry", "wait 40");
 		Assert.Equal("04.game", Application.loadedLevelName);
-		Assert.Equal(before, Person.Money);
+		Assert.Equal(before, Money);
 	}
 
 	[Fact]

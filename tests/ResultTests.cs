@@ -9,10 +9,10 @@ public class ResultTests : GameTest {
 	public void ResultShowsAnAdGrantsTheReviewSharesOpensTheWallAndKeepsTheSave () {
 		Do(Person.ToResult);
 		Assert.NotNull(Find("ZucksAdStartShowInterstitial(Clone)"));
-		int money = Person.Money;
+		int money = Money;
 		Do("tap CLOSE"); // submit mode (the conf's first_review_popup_mode 1)
 		Assert.Contains("OpenURL: http://review.example/app", Log);
-		WaitUntil(() => Person.Money == money + 100);
+		WaitUntil(() => Money == money + 100);
 		Do("tap share", "tap twitter", "tap line", "tap close", "wait 1");
 		Assert.Contains("PostMessage Twitter: text=ステージ1をクリア! url=http://share.example/app image=" + data, Log);
 		Assert.Contains("PostMessage Line: text= url= image=", Log);

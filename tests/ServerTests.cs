@@ -20,7 +20,6 @@ public static class Ams {
 	public static int Chips () {
 		try { return int.Parse(Post(Server.AMS_SERVER_TO_LOCAL, null)); } catch (WebException) { return -1; }
 	}
-	public static int Money { get { return SaveManager.FindSaveData().money; } }
 	public static void Renew (int chip) { ServerManager.instance.StartCoroutine(ServerManager.instance.Renew(chip)); }
 	public static int Count (string text, string part) {
 		int n = 0;
@@ -35,7 +34,7 @@ public class ServerTests : GameTest {
 		User.chip = 0;
 		App.stockTapPoints = 40;
 		DialogManager.instance.AddChip(120, "120P get!");
-		WaitUntil(() => Ams.Money == 160 && Ams.Chips() == 0);
+		WaitUntil(() => Money == 160 && Ams.Chips() == 0);
 		Assert.Contains("text=\"160P get!\"", Engine.Show());
 		Assert.Equal(0, App.stockTapPoints);
 	}
@@ -64,12 +63,12 @@ public class ServerTests : GameTest {
 			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)failing.LocalEndpoint).Port);
 			Ams.Renew(30);
 			WaitUntil(() => Ams.Count(Log, "Dialog:接続エラー 通信に失敗しました") == 3);
-			Assert.Equal(0, Ams.Money);
+			Assert.Equal(0, Money);
 		} finally {
 			WebRequest.DefaultWebProxy = proxy;
 			failing.Stop();
 		}
 		Ams.Renew(0);
-		WaitUntil(() => Ams.Money == 30 && Ams.Chips() == 0);
+		WaitUntil(() => Money == 30 && Ams.Chips() == 0);
 	}
 }

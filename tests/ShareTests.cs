@@ -8,7 +8,7 @@ public class ShareTests : GameTest {
 		int sent = Ams.Count(Log, "to server chip:0");
 		App.isPostBonus = true;
 		post();
-		WaitUntil(() => Ams.Money == money && Ams.Chips() == 0 && Ams.Count(Log, "to server chip:0") == sent + 1);
+		WaitUntil(() => Money == money && Ams.Chips() == 0 && Ams.Count(Log, "to server chip:0") == sent + 1);
 	}
 
 	[Fact]
@@ -25,7 +25,7 @@ public class ShareTests : GameTest {
 		SNSManager.instance.OnPostFacebook("OK");
 		string next = DateTime.UtcNow.AddHours(9).AddDays(1).ToString("yyyy/MM/dd");
 		WaitUntil(() => Engine.Show().Contains("今日の上限です\\n次は" + next));
-		Assert.Equal(90, Ams.Money);
+		Assert.Equal(90, Money);
 		// a new period starts the count again
 		PlayerPrefs.SetString("oldTime", (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 86400).ToString());
 		Post(() => SNSManager.instance.OnPostFacebook("OK"), 120);

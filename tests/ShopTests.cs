@@ -1,18 +1,8 @@
 // Job 17: the shop scene, opened from the title, and the event gift of stage 1.
-using System;
 using UnityEngine;
 using Xunit;
 
-public class ShopTests : GameTest {
-	/// <summary>The digits under a number_manager object, ones first, as Engine.Show prints their animators.</summary>
-	public static string Digits (string name) {
-		string[] lines = Engine.Show().Split('\n');
-		string s = "";
-		for (int i = Array.FindIndex(lines, l => l.TrimStart().StartsWith(name + " (")) + 1; lines[i].Contains("num="); i++)
-			s += lines[i].Substring(lines[i].IndexOf("num=") + 4);
-		return s;
-	}
-
+public class ShopTests : StageTest {
 	static void Save (int money) {
 		SaveManager.SetCurrentMoney(money);
 		SaveManager.DataSave();
@@ -24,8 +14,8 @@ public class ShopTests : GameTest {
 		Do("tap shop", "wait 40", "tap buy_foot", "tap buy_map");
 		SaveManager.SAVE_DATA s = SaveManager.FindSaveData();
 		Assert.Equal(new[] { 150, 1, 0 }, new[] { s.money, s.item_foot, s.itme_map });
-		Assert.Equal("05100", Digits("money"));
-		Assert.Equal("003", Digits("price_map"));
+		Assert.Equal(150, Shown("money"));
+		Assert.Equal(300, Shown("price_map"));
 	}
 
 	[Fact]
@@ -46,16 +36,16 @@ public class ShopTests : GameTest {
 		Assert.Equal(0, SaveManager.FindSaveData().item_foot);
 		SaveManager.SetCurrentMoney(100);
 		Do("tap buy_foot");
-		Assert.Equal(new[] { 0, 1 }, new[] { Person.Money, SaveManager.FindSaveData().item_foot });
+		Assert.Equal(new[] { 0, 1 }, new[] { Money, SaveManager.FindSaveData().item_foot });
 	}
 
 	[Fact]
 	public void TheEventOfStageOneGivesItsChips () {
 		SaveManager.SetCurrentStage(1);
-		Save(Person.Money);
-		int money = Person.Money;
+		Save(Money);
+		int money = Money;
 		Do(Person.ToStage);
 		Assert.NotNull(Find("event1(Clone)"));
-		Assert.Equal(money + 1650, Person.Money);
+		Assert.Equal(money + 1650, Money);
 	}
 }

@@ -23,7 +23,7 @@ public class TapjoyTests : GameTest {
 		Tapjoy.RaiseEarnedCurrency("points", 70);
 		WaitUntil(() => Ams.Chips() == 70);
 		Ams.Renew(0);
-		WaitUntil(() => Ams.Money == 70 && Ams.Chips() == 0);
+		WaitUntil(() => Money == 70 && Ams.Chips() == 0);
 		Assert.Contains("text=\"70P get!\"", Engine.Show());
 	}
 }

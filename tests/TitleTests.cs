@@ -17,10 +17,10 @@ public class TitleTests : GameTest {
 	public void TheReviewRewardIsGivenOnceAcrossARestart () {
 		SylaRiaFramework.User.chip = 0;
 		Do("tap review", "tap review");
-		WaitUntil(() => Ams.Money == 100 && Ams.Chips() == 0);
+		WaitUntil(() => Money == 100 && Ams.Chips() == 0);
 		Host.Start(data);
 		Do("tap review", "wait 70");
-		Assert.Equal(100, Ams.Money);
+		Assert.Equal(100, Money);
 		Assert.Equal(1, Ams.Count(Log, "AddChip:"));
 	}
 }
