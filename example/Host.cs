@@ -45,16 +45,16 @@ public static class Host {
 	}
 
 	/// <summary>
-	/// Runs one typed line: tap NAME, drag DX DY N, wait N, enter A B, exit A B, show, quit.
+	/// Runs one typed line: tap NAME, drag DX DY N, wait N, enter A B, exit A B, send OBJECT METHOD [ARG], show, quit.
 	/// Prints "> line" and the answer; returns false when the program should end.
 	/// </summary>
 	public static bool Command (string line) {
 		string[] a = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 		if (a.Length == 0) return true;
 		Console.WriteLine("> " + string.Join(" ", a));
-		int need = Array.IndexOf(new[] { "tap", "wait", "enter", "exit", "drag" }, a[0]);
-		if (need >= 0 && a.Length < new[] { 2, 2, 3, 3, 4 }[need]) {
-			Console.WriteLine("error: usage: tap NAME | drag DX DY N | wait N | enter A B | exit A B | show | quit");
+		int need = Array.IndexOf(new[] { "tap", "wait", "enter", "exit", "drag", "send" }, a[0]);
+		if (need >= 0 && a.Length < new[] { 2, 2, 3, 3, 4, 3 }[need]) {
+			Console.WriteLine("error: usage: tap NAME | drag DX DY N | wait N | enter A B | exit A B | send OBJECT METHOD [ARG] | show | quit");
 			return true;
 		}
 		try {
@@ -65,6 +65,8 @@ public static class Host {
 			case "tap": Tap(Find(a[1])); break;
 			case "drag": Drag(float.Parse(a[1]), float.Parse(a[2]), int.Parse(a[3])); break;
 			case "enter": case "exit": Engine.Contact(Find(a[1]), Find(a[2]), a[0] == "enter"); break;
+			// the phone's message by name, as UnitySendMessage sends it
+			case "send": Find(a[1]).SendMessage(a[2], a.Length > 3 ? a[3] : null, SendMessageOptions.RequireReceiver); break;
 			default: Console.WriteLine("error: unknown command " + a[0]); break;
 			}
 		} catch (Exception e) {

@@ -40,10 +40,10 @@ public static class Prefabs {
 			F("item_key", typeof(item_key));
 			Add<itme_money>(F("item_money_small"), m => { m.min = 10; m.max = 51; });
 			F("goal_stairs", typeof(goal_stairs));
-			F("goal_timer", typeof(goal_timer));
+			F("goal_timer", typeof(goal_timer), typeof(Pauser));
 			F("goal_key", typeof(goal_key));
 			F("goal_animal", typeof(goal_animal)).renderer.enabled = false;
-			F("goal_time_animal", typeof(goal_time_animal)).renderer.enabled = false;
+			F("goal_time_animal", typeof(goal_time_animal), typeof(Pauser)).renderer.enabled = false;
 			F("animal_bird", typeof(Animator), typeof(Rigidbody2D), typeof(object_animal), typeof(bird_AI), typeof(Pauser));
 			F("animal_dog", typeof(Animator), typeof(Rigidbody2D), typeof(object_animal), typeof(dog_AI), typeof(Pauser));
 
@@ -71,12 +71,12 @@ public static class Prefabs {
 			P("Prefabs/story/MessageController", Obj("MessageController", null, 0, 0, typeof(MessageController)));
 			P("Prefabs/story/Story", Obj("Story", null, 0, 0, typeof(StoryController)));
 
-			// stage ends, pause
+			// stage ends, pause (the title button resumes too, so the pause button works in the next stage)
 			P("Prefabs/inter_face/clear_logo", Add<clear_logo>(Obj("clear_logo", null, 0, 0, SR), c => { c.first_pos = new Vector3(0, 5, -5); c.target_pos = 1; c.fall_speed = -0.1f; }));
 			P("Prefabs/inter_face/game_over_logo", Obj("game_over_logo", null, 0, 1, SR));
 			P("Prefabs/particle/clear_particle", Obj("clear_particle", null, 0, 0));
 			P("Prefabs/Bottan/play", Btn("play", null, 0, 0, typeof(PauserButtonPlay)));
-			P("Prefabs/Bottan/title", SceneBtn("title", null, 0, 0, "01.title"));
+			P("Prefabs/Bottan/title", Add<scene_button>(Btn("title", null, 0, 0, typeof(PauserButtonPlay)), b => b.target_scene = "01.title"));
 			P("Prefabs/pause_bg", Obj("pause_bg", null, 0, 0, SR));
 
 			// ads and sharing: windows close through their close button
@@ -90,7 +90,7 @@ public static class Prefabs {
 			Btn("offer", gold, 1, 0, typeof(OfferWallBottan));
 			Add<DeleteObject>(Btn("close", gold, 0, -1.5f), d => d.delete_object = gold);
 			P("Prefabs/ad/get_gold_window", gold);
-			P("Prefabs/Zucks/ZucksAdStartShowInterstitial", Obj("ZucksAdStartShowInterstitial", null, 0, 0));
+			P("Prefabs/Zucks/ZucksAdStartShowInterstitial", Obj("ZucksAdStartShowInterstitial", null, 0, 0, typeof(ZucksAdStartShowInterstitial)));
 			P("Prefabs/event/event1", Obj("event1", null, 0, 0, typeof(event_shop)));
 			P("Texture/Animations/Opening/opening_animation", Add<movei>(Obj("opening_animation", null, 0, 0, SR, typeof(Animator)), m => m.is_start = true));
 		});

@@ -63,6 +63,7 @@ public static class Scenes {
 		SceneBtn("album", null, 0, -3.5f, "08.albam");
 		SceneBtn("shop", null, 2, -3.5f, "06.shop");
 		Obj("AllocMem", null, 0, 0, typeof(AllocMem));
+		Obj("is_clear", null, 0, 2.5f, SR, typeof(is_clear)).renderer.enabled = false; // the all-clear mark
 	}
 
 	/// <summary>Three pages (stage groups by range, art unlocked by clears), a cursor, arrows and scene buttons.</summary>
@@ -123,9 +124,9 @@ public static class Scenes {
 		Add<Camera>(Obj("mini_map", null, 0, 0, typeof(mini_map)), c => c.orthographicSize = 5);
 		Obj("view_map_bg", ui, 0, 0, SR, typeof(view_map_bg));
 
-		// menu (hides movement), shop menu, pause, debug clear, tutorial help
+		// menu (stops movement; its close button brings it back), shop menu, pause, debug clear, tutorial help
 		GameObject menu = Obj("menu_window", ui, 0, 0, SR);
-		Add<menue_hide>(Btn("menu_close", menu, 0, 1), m => m.menue_data = menu);
+		Add<object_active>(Btn("menu_close", menu, 0, 1), m => m.object_data = menu);
 		SceneBtn("menu_retry", menu, 0, 0, "04.game");
 		SceneBtn("menu_title", menu, 0, -1, "01.title");
 		Add<menue_button>(Btn("menu", ui, -2.5f, 3.8f), m => m.create_data = Off(menu));

@@ -55,6 +55,19 @@ public abstract class GameTest : IDisposable {
 		Assert.Equal(scene, Application.loadedLevelName);
 	}
 
+	/// <summary>Runs act on a copy of the Resources folder in which file (a path under it) holds the test's own text.</summary>
+	protected void WithResource (string file, string text, Action act) {
+		string old = Engine.ResourcesFolder, res = Path.Combine(data, "Resources" + Guid.NewGuid().ToString("N"));
+		foreach (string f in Directory.GetFiles(old, "*", SearchOption.AllDirectories)) {
+			string to = res + f.Substring(old.Length);
+			Directory.CreateDirectory(Path.GetDirectoryName(to));
+			File.Copy(f, to);
+		}
+		File.WriteAllText(Path.Combine(res, file), text);
+		Engine.ResourcesFolder = res;
+		try { act(); } finally { Engine.ResourcesFolder = old; }
+	}
+
 	protected static GameObject Find (string name) {
 		return GameObject.Find(name);
 	}

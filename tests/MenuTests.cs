@@ -6,7 +6,7 @@ using Xunit;
 static class Person {
 	public static readonly string[] ToStage = { "tap start", "wait 60", "tap play", "wait 60" };
 	public static readonly string[] ToResult = { "tap start", "wait 60", "tap play", "wait 60", "tap MessageBox", "wait 30",
-		"tap MessageBox", "wait 200", "enter player goal_stairs", "wait 90" };
+		"tap MessageBox", "wait 250", "tap MessageBox", "wait 30", "enter player goal_stairs", "wait 90" };
 }
 
 public class MenuTests : GameTest {
@@ -19,8 +19,7 @@ public class MenuTests : GameTest {
 		Do("tap shop_menu");
 		Assert.Null(Find("shop_window"));
 		Assert.True(TouchControler.is_eneble_);
-		Load("04.game"); // the shop's flag blocks the menu until the stage starts again
-		Do("tap menu");
+		Do("tap menu"); // the shop's flag follows its window: the menu opens
 		Assert.NotNull(Find("menu_window"));
 		Vector3 at = Find("player").transform.position;
 		Do("drag 200 0 10", "wait 5");
@@ -28,7 +27,7 @@ public class MenuTests : GameTest {
 		Do("tap menu_close");
 		Assert.Null(Find("menu_window"));
 		Do("tap help");
-		Assert.Contains("message (0, 0, 0) text=\"Your items are under the arrow.\"", Engine.Show());
+		Assert.Contains("dialog_message (0, 0, 0) text=\"Your items are under the arrow.\"", Engine.Show());
 		Assert.False(item_show.is_show);
 		Do("tap debug", "wait 40");
 		Assert.Equal("05.result", Application.loadedLevelName);
@@ -66,7 +65,7 @@ public class MenuTests : GameTest {
 		Animator off = Find("player").GetComponent<Animator>();
 		off.enabled = false;
 		Do("tap pause", "tap pause");
-		Assert.Single(Object.FindObjectsOfType<PauserButtonPlay>());
+		Assert.Single(Object.FindObjectsOfType<PauserButtonPlay>(), b => b.name == "play(Clone)");
 		Do("tap play(Clone)", "wait 1");
 		Assert.False(off.enabled);
 		Assert.True(Find("player").GetComponent<Player>().enabled);

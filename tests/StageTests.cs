@@ -1,6 +1,5 @@
 // Stage play (job 7) and the helpers of the stage tests (floors, pickups, animals, items).
 using System;
-using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -15,15 +14,7 @@ public abstract class StageTest : GameTest {
 
 	/// <summary>Plays stage n from the test's own stage file csv, in a copy of the Resources folder.</summary>
 	protected void PlayFile (int n, string csv) {
-		string old = Engine.ResourcesFolder, res = Path.Combine(data, "Resources" + n);
-		foreach (string f in Directory.GetFiles(old, "*", SearchOption.AllDirectories)) {
-			string to = res + f.Substring(old.Length);
-			Directory.CreateDirectory(Path.GetDirectoryName(to));
-			File.Copy(f, to);
-		}
-		File.WriteAllText(Path.Combine(res, "CSV/stage1/stage" + n + ".csv"), csv);
-		Engine.ResourcesFolder = res;
-		try { Play(n); } finally { Engine.ResourcesFolder = old; }
+		WithResource("CSV/stage1/stage" + n + ".csv", csv, () => Play(n));
 	}
 
 	protected static void At (string name, float x, float y) {
@@ -60,7 +51,7 @@ public class StageTests : StageTest {
 		At("player", 1, -2);
 		At("goal_stairs", 7, -8);
 		Assert.Equal(100f, player_hp.current_hp);
-		Do("tap MessageBox", "wait 30", "tap MessageBox", "wait 200", "drag 100 0 60");
+		Do("tap MessageBox", "wait 30", "tap MessageBox", "wait 250", "tap MessageBox", "wait 30", "drag 100 0 60");
 		Assert.True(Find("player").transform.position.x > 2);
 		Assert.InRange(player_hp.current_hp, 90f, 99.99f);
 		Do("enter player item_money_small(Clone)", "exit player item_money_small(Clone)", "enter player goal_stairs", "wait 2");

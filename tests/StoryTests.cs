@@ -41,6 +41,16 @@ public class StoryTests : GameTest {
 		Assert.Equal("02.select", Application.loadedLevelName);
 	}
 
+	[Fact]
+	public void ALoneLAfterAnotherWaitsForATapOfItsOwn () {
+		Load("05.result");
+		WithResource("CSV/storytext/stage1.csv", "One.[l]\n[cm][l]\nTwo.[l]\n[exit]\n", () => Do("tap next", "wait 60"));
+		Do("tap MessageBox", "wait 60"); // One's [l] passes; [cm][l] clears and waits
+		Assert.Equal("", Text);
+		Do("tap MessageBox", "wait 60");
+		Assert.Equal("Two.", Text);
+	}
+
 	static void At (GameObject go, float x, float y) {
 		Assert.Equal(x, go.transform.position.x, 2);
 		Assert.Equal(y, go.transform.position.y, 2);

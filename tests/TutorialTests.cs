@@ -9,7 +9,9 @@ public class TutorialTests : GameTest {
 		GameObject tutorial = Find("MessageController(Clone)");
 		Assert.Same(Find("InterfaceCamera").transform, tutorial.transform.parent);
 		Assert.StartsWith("Wel", Find("Message").GetComponent<TextMesh>().text);
-		Do("tap MessageBox", "wait 30", "tap MessageBox", "wait 200");
+		Do("tap MessageBox", "wait 30", "wait 120"); // a tap shows the rest; the line stays till the next tap
+		Assert.Equal("Welcome to the maze.", Find("Message").GetComponent<TextMesh>().text);
+		Do("tap MessageBox", "wait 250", "tap MessageBox", "wait 30");
 		Assert.Null(Find("MessageController(Clone)"));
 		// stage 1 has no tutorial2: none opens
 		SaveManager.SetCurrentStage(1);

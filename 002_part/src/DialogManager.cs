@@ -3,7 +3,7 @@ using System;
 
 /// <summary>
 /// Boot object "DialogManager": shows the game's dialogs and sends chips through the server.
-/// A dialog is a child "Dialog" with TextMesh children "title" and "message" and one button a label.
+/// A dialog is a child "Dialog" with TextMesh children "dialog_title" and "dialog_message" and one button a label.
 /// </summary>
 public class DialogManager : MonoBehaviour {
 
@@ -55,8 +55,8 @@ public class DialogManager : MonoBehaviour {
 		Transform dialog = new GameObject("Dialog").transform;
 		dialog.parent = transform;
 		dialog.localPosition = Vector3.zero;
-		CreateText(dialog, "title", title, 0f, 1f);
-		CreateText(dialog, "message", message, 0f, 0f);
+		CreateText(dialog, "dialog_title", title, 0f, 1f);
+		CreateText(dialog, "dialog_message", message, 0f, 0f);
 		return dialog;
 	}
 

@@ -372,6 +372,7 @@ public class MessageController : MonoBehaviour {
 				tm.text += stockMessage.Substring(count, 1);
 				if (mb.isClick) {
 					isSkip = true;
+					mb.isClick = false;
 				}
 				if (isSkip == false) {
 					yield return new WaitForSeconds(displaySpeed);

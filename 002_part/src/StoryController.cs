@@ -119,6 +119,7 @@ public class StoryController : MonoBehaviour {
 		while (!mb.isClick) {
 			yield return null;
 		}
+		mb.isClick = false;
 	}
 	
 	// CommandBackGroundChange

@@ -14,7 +14,7 @@ public class show_shop_button : MonoBehaviour {
 			object_data.active = !object_data.active;
 			mini_map.is_menu = object_data.active;
 			TouchControler.is_eneble_=!TouchControler.is_eneble_;
-			is_shop_menu = true;
+			is_shop_menu = object_data.active;
 		}
 	}
 

@@ -121,11 +121,15 @@ namespace AmsServer {
 			return Text("Not Found");
 		}
 
-		/// <summary>share/share000.jpg .. share010.jpg, each a blank placeholder (just JPEG start and end markers).</summary>
+		/// <summary>
+		/// share/share000.jpg up to the stage count of the game's SaveData.csv (beside the exe), each a blank
+		/// placeholder (just JPEG start and end markers).
+		/// </summary>
 		static byte[] ShareZip() {
+			int count = int.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SaveData.csv")).Split(',')[1].Trim());
 			MemoryStream ms = new MemoryStream();
 			using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true)) {
-				for (int i = 0; i <= 10; i++) {
+				for (int i = 0; i <= count; i++) {
 					using (Stream e = zip.CreateEntry(string.Format("share/share{0:D3}.jpg", i)).Open()) {
 						e.Write(new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }, 0, 4);
 					}

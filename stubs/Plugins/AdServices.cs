@@ -1,5 +1,6 @@
 // Stand-ins for the ad services the scripts call: the CAReward campaign and offer wall, the
-// interstitial and the banner. Plain stand-ins, not the SDKs; they print what they are asked.
+// interstitials (AdMob's and the Zucks prefab's) and the banner. Plain stand-ins, not the SDKs;
+// they print what they are asked.
 using UnityEngine;
 
 public class CARewardCampaign : MonoBehaviour {
@@ -31,6 +32,13 @@ public class InterstitialManager : MonoBehaviour {
 
 	public void RequestInterStitial(){
 		Debug.Log("InterstitialManager.RequestInterStitial");
+	}
+}
+
+/// <summary>The component of the prefab Prefabs/Zucks/ZucksAdStartShowInterstitial: shows the interstitial once placed.</summary>
+public class ZucksAdStartShowInterstitial : MonoBehaviour {
+	void Start(){
+		Debug.Log("ZucksAdStartShowInterstitial: the interstitial shows");
 	}
 }
 

@@ -30,6 +30,9 @@ namespace TapjoyUnity {
 		/// <summary>The offer wall's view type in the view events.</summary>
 		public const int OFFERWALL_VIEW = 0;
 
+		// 0 at start; only earned currency (a test's RaiseEarnedCurrency) adds to it.
+		static int balance;
+
 		public static void ActionComplete(string actionId){
 			Debug.Log("Tapjoy.ActionComplete: " + actionId);
 		}
@@ -49,10 +52,9 @@ namespace TapjoyUnity {
 			Debug.Log("Tapjoy.SetUserCohortVariable: " + index + "," + value);
 		}
 
-		/// <summary>Nothing was earned here, so the balance is 0.</summary>
 		public static void GetCurrencyBalance(){
 			Debug.Log("Tapjoy.GetCurrencyBalance");
-			if (OnGetCurrencyBalanceResponse != null) OnGetCurrencyBalanceResponse("points", 0);
+			if (OnGetCurrencyBalanceResponse != null) OnGetCurrencyBalanceResponse("points", balance);
 		}
 
 		/// <summary>Opens the offer wall; it closes again on the next frame.</summary>
@@ -77,6 +79,7 @@ namespace TapjoyUnity {
 		/// <summary>For tests only (nothing in the program calls it): the SDK reports earned currency.</summary>
 		public static void RaiseEarnedCurrency(string currencyName, int amount){
 			Debug.Log("Tapjoy: earned " + amount + " " + currencyName);
+			balance += amount;
 			if (OnEarnedCurrency != null) OnEarnedCurrency(currencyName, amount);
 		}
 

@@ -133,7 +133,7 @@ namespace UnityEngine {
 			return cam != null ? cam.WorldToScreenPoint(world) : new Camera().Project(Vector3.zero, world);
 		}
 
-		// One line an active object, children indented under their parent; then one line a GUI draw of this frame.
+		// One line an active object (scale where not 1), children indented under their parent; then one line a GUI draw of this frame.
 		public static string Show() {
 			StringBuilder sb = new StringBuilder();
 			foreach (GameObject g in objects)
@@ -145,6 +145,8 @@ namespace UnityEngine {
 			if (g.destroyed || !g.activeSelf) return;
 			Vector3 p = g.transform.position;
 			sb.Append(indent).Append(g.name).Append(string.Format(CultureInfo.InvariantCulture, " ({0:0.##}, {1:0.##}, {2:0.##})", p.x, p.y, p.z));
+			Vector3 s = g.transform.localScale;
+			if (s != Vector3.one) sb.Append(string.Format(CultureInfo.InvariantCulture, " scale=({0:0.##}, {1:0.##}, {2:0.##})", s.x, s.y, s.z));
 			SpriteRenderer sr = g.GetComponent<SpriteRenderer>();
 			if (sr != null && sr.sprite != null) sb.Append(" sprite=").Append(sr.sprite.name);
 			TextMesh tm = g.GetComponent<TextMesh>();
