@@ -71,12 +71,12 @@ public static class Prefabs {
 			P("Prefabs/story/MessageController", Obj("MessageController", null, 0, 0, typeof(MessageController)));
 			P("Prefabs/story/Story", Obj("Story", null, 0, 0, typeof(StoryController)));
 
-			// stage ends, pause (the title button resumes too, so the pause button works in the next stage)
+			// stage ends, pause (the title button leaves on the tap and resumes, so the pause button works in the next stage)
 			P("Prefabs/inter_face/clear_logo", Add<clear_logo>(Obj("clear_logo", null, 0, 0, SR), c => { c.first_pos = new Vector3(0, 5, -5); c.target_pos = 1; c.fall_speed = -0.1f; }));
 			P("Prefabs/inter_face/game_over_logo", Obj("game_over_logo", null, 0, 1, SR));
 			P("Prefabs/particle/clear_particle", Obj("clear_particle", null, 0, 0));
 			P("Prefabs/Bottan/play", Btn("play", null, 0, 0, typeof(PauserButtonPlay)));
-			P("Prefabs/Bottan/title", Add<scene_button>(Btn("title", null, 0, 0, typeof(PauserButtonPlay)), b => b.target_scene = "01.title"));
+			P("Prefabs/Bottan/title", Add<ButtonTrans>(Btn("title", null, 0, 0, typeof(AudioSource), typeof(PauserButtonPlay)), b => b.transition_name = "01.title"));
 			P("Prefabs/pause_bg", Obj("pause_bg", null, 0, 0, SR));
 
 			// ads and sharing: windows close through their close button
