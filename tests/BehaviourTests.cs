@@ -115,6 +115,7 @@ public class BehaviourTests : GameTest {
 		Do("tap maker", "tap deleter", "tap menu_b", "tap menu_a");
 		Assert.NotNull(Find("tap_made(Clone)"));
 		Assert.Null(Find("tap_gone"));
+		Assert.Equal(1, Ams.Count(Engine.Show(), "timer_made(Clone)"));
 		int b = MenuChecker.current_menu;
 		MenuChecker.is_menu = false;
 		Do("tap menu_a");

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +24,28 @@ public class BootTest : GameTest {
 		} finally {
 			Ams.SetChips(0);
 		}
+	}
+
+	[Fact]
+	public void AFailedDownloadStopsTheBootWithTheErrorDialogWhoseButtonBootsAgain () {
+		string fresh = Path.Combine(data, "fresh");
+		Directory.CreateDirectory(fresh);
+		Engine.PersistentDataPath = fresh;
+		TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+		closed.Start();
+		closed.Stop();
+		IWebProxy proxy = WebRequest.DefaultWebProxy;
+		try {
+			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)closed.LocalEndpoint).Port);
+			ServerManager.instance.StartCoroutine(ServerManager.instance.Init());
+			WaitUntil(() => Log.Contains("Dialog:接続エラー"));
+			Wait(30);
+			Assert.DoesNotContain(fresh + "/share.zip", Log); // no conf: the boot went no further
+		} finally {
+			WebRequest.DefaultWebProxy = proxy;
+		}
+		Do("tap OK");
+		WaitUntil(() => File.Exists(Path.Combine(fresh, "share/share001.jpg")));
 	}
 
 	[Fact]

@@ -28,6 +28,8 @@ public class PickupTests : StageTest {
 	[Fact]
 	public void KeyDoorOpensOnlyAfterTheKey () {
 		Play(47);
+		Do("enter player item_key(Clone)", "wait 2");
+		Load("04.game"); // the stage starts again: the key taken before does not open the door
 		Do("enter player goal_key", "wait 40");
 		Assert.Equal("04.game", Scene);
 		Do("exit player goal_key", "enter player item_key(Clone)", "enter player goal_key", "wait 40");

@@ -19,7 +19,12 @@ public class SelectTests : GameTest {
 	[Fact]
 	public void SwipesAndArrowsPageAndTheCursorFollows () {
 		Do("tap start", "wait 2");
-		Page(1, "drag -100 0 10");
+		// a swipe, then a press while the team still moves, held still till it stops: one page
+		Do("drag -100 0 10");
+		Engine.SetPointer(true, new Vector3(Screen.width / 2 + 200, Screen.height / 2, 0));
+		Wait(40);
+		Engine.SetPointer(false, Vector3.zero);
+		Page(1, "wait 1");
 		Page(2, "tap right");
 		Page(2, "tap right");
 		Page(1, "drag 100 0 10");

@@ -1,5 +1,7 @@
 // Stage play (job 7) and the helpers of the stage tests (floors, pickups, animals, items).
 using System;
+using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -54,6 +56,10 @@ public class StageTests : StageTest {
 		Do("tap MessageBox", "wait 30", "tap MessageBox", "wait 250", "tap MessageBox", "wait 30", "drag 100 0 60");
 		Assert.True(Find("player").transform.position.x > 2);
 		Assert.InRange(player_hp.current_hp, 90f, 99.99f);
+		// a conf without the campaign stages still ends the stage
+		string conf = Path.Combine(data, "conf.txt");
+		File.WriteAllLines(conf, File.ReadAllLines(conf).Where(l => !l.StartsWith("careward_stage") && !l.StartsWith("tapjoy_stage_cpe,")));
+		SylaRiaFramework.App.Init();
 		Do("enter player item_money_small(Clone)", "exit player item_money_small(Clone)", "enter player goal_stairs", "wait 2");
 		Assert.NotNull(Find("clear_logo(Clone)"));
 		Do("wait 88");
@@ -100,5 +106,16 @@ public class StageTests : StageTest {
 		At("player", 2, -2);
 		Assert.Equal(10, Find("room[wall]").transform.childCount);
 		Assert.Null(Find("life_mater"));
+		// an empty hp and a code without a name: the names still run to the header's end
+		PlayFile(3, "0,,0,goal_stairs,0,floor,1,wall,2,floor_hall,3\n1,1,1,1\n1,P,2,G\n1,1,1,1\n");
+		At("floor_hall(Clone)", 2, -2);
+		// a trailing empty cell keeps the last name; coins of a last row of 100 empty cells lie each on its own cell
+		PlayFile(4, "0,100,0,goal_stairs,0,floor,1,wall,2,floor_hall,\n1,P,2,G" + string.Concat(Enumerable.Repeat(",1", 96))
+			+ "\n" + string.Join(",", Enumerable.Repeat("1", 100)) + "\n" + new string(',', 99) + "\n");
+		At("floor_hall(Clone)", 2, -1);
+		Transform coins = Find("room[money]").transform;
+		Assert.Equal(2, coins.childCount);
+		Assert.NotEqual(coins.GetChild(0).position, coins.GetChild(1).position);
+		Assert.Equal(-3f, coins.GetChild(0).position.y);
 	}
 }

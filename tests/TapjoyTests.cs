@@ -20,6 +20,8 @@ public class TapjoyTests : GameTest {
 		User.chip = 0;
 		App.stockTapPoints = 0;
 		WaitUntil(() => TapjoyLib.instance.isConnected);
+		Object.Instantiate(TapjoyLib.instance.gameObject); // a second copy starts; the live one keeps its events
+		Wait(2);
 		Tapjoy.RaiseEarnedCurrency("points", 70);
 		WaitUntil(() => Ams.Chips() == 70);
 		Ams.Renew(0);

@@ -101,6 +101,9 @@ public class ServerManager : MonoBehaviour {
 		while (status != 0) {
 			yield return null;
 		}
+		if (!IsDownloaded(App.confFileName + ".txt")) {
+			yield break;
+		}
 		//Viewのレイアウトをアプリ情報にセット
 		App.Init();
 
@@ -114,6 +117,9 @@ public class ServerManager : MonoBehaviour {
 			Download("http://files.example/spapp_gp/"+ game_name + "/" + read_file[i], read_file[i], "zip");
 			while (status != 0) {
 				yield return null;
+			}
+			if (!IsDownloaded(read_file[i])) {
+				yield break;
 			}
 		}
 
@@ -130,11 +136,21 @@ public class ServerManager : MonoBehaviour {
 		Application.LoadLevel(SceneSelectorName[bit]);
     } // end Init
 
+	// A download that left no file stops the boot; the error dialog's button starts it again.
+	bool IsDownloaded(string name) {
+		if (File.Exists(Application.persistentDataPath + "/" + name)) {
+			return true;
+		}
+		DialogManager.instance.ShowSubmitDialog("接続エラー", SylaRiaFramework.Server.GetBind("server_error_mes"), (bool b) => { StartCoroutine(Init()); });
+		return false;
+	}
+
     void Update () {
 		if (status == 0)
 			return;
 		if (www.error != null) {
 			UnityEngine.Debug.Log ("ServerError : " + www.error);
+			this.www.Dispose();
 			this.www = null;
 			status = 0;
             
@@ -160,6 +176,7 @@ public class ServerManager : MonoBehaviour {
 	            Zipper.UnZip(Application.persistentDataPath + "/" + this.filename);
 			}
 			
+			this.www.Dispose();
 			this.www = null;
 			status = 0;
             
@@ -205,6 +222,7 @@ public class ServerManager : MonoBehaviour {
 		
 		if(time == string.Empty){
 			Debug.Log("時間取得に失敗.");
+			callback(false);
 			yield break;
 		}
 		
@@ -231,6 +249,7 @@ public class ServerManager : MonoBehaviour {
 		
 		if(oldTimeUnix == 0 || nextTimeUnix == 0){
 			Debug.Log("データの取得に失敗");
+			callback(false);
 			yield break;
 		}
 		
@@ -391,6 +410,9 @@ public class ServerManager : MonoBehaviour {
 	    csEncrypt.Write(toEncryptedArray, 0,  toEncryptedArray.Length);
 	    csEncrypt.FlushFinalBlock();
 	    byte [] encrtpted = msEncrypt.ToArray();
+	    csEncrypt.Close();
+	    Encryptor.Dispose();
+	    RijndaelCipher.Clear();
         return (System.Convert.ToBase64String(encrtpted));
 	}
 	

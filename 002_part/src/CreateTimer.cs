@@ -9,10 +9,11 @@ public class CreateTimer : MonoBehaviour {
 	}
 	
 	void Update () {
-		// Counts frames, not seconds: time 60 first spawns on the 62nd Update, then every frame.
+		// Counts frames, not seconds: time 60 spawns once, on the 62nd Update.
 		if(current_time > time && object_data != null)
 		{
 			Instantiate(object_data);
+			enabled = false;
 		}
 		current_time++;
 	}

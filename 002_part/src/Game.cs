@@ -74,9 +74,9 @@ public class Game : MonoBehaviour {
 			interstitial_cnt++;
 
 			int cnt = 1;
-			// On a parse failure TryParse writes 0 into cnt, so the default of 1 is lost and the
-			// ad is requested on every stage end.
-			int.TryParse(SylaRiaFramework.Server.GetBind("stage_trans_interstitial_cnt"), out cnt);
+			// On a parse failure TryParse writes 0 into cnt, so the default of 1 is put back.
+			if(!int.TryParse(SylaRiaFramework.Server.GetBind("stage_trans_interstitial_cnt"), out cnt))
+				cnt = 1;
 			
 			Debug.Log("interstitial:now_cnt=" + interstitial_cnt + "/server_cnt=" + cnt);
 			
@@ -114,7 +114,8 @@ public class Game : MonoBehaviour {
 			interstitial_cnt++;
 
 			int cnt = 1;
-			int.TryParse(SylaRiaFramework.Server.GetBind("stage_trans_interstitial_cnt"), out cnt);
+			if(!int.TryParse(SylaRiaFramework.Server.GetBind("stage_trans_interstitial_cnt"), out cnt))
+				cnt = 1;
 			
 			Debug.Log("interstitial:now_cnt=" + interstitial_cnt + "/server_cnt=" + cnt);
 			
@@ -133,14 +134,16 @@ public class Game : MonoBehaviour {
 			
 			Debug.Log ("nowstage:" + current_stage);
 			
+			// A missing or unparsable stage notifies nothing.
+			int notify_stage;
 			//キャンペーンの通知
-			if(int.Parse(SylaRiaFramework.Server.GetBind("careward_stage")) == current_stage)
+			if(int.TryParse(SylaRiaFramework.Server.GetBind("careward_stage"), out notify_stage) && notify_stage == current_stage)
 			{
 				CARewardCampaign.instance.NotifyPid(SylaRiaFramework.Server.GetBind("careward_pid"),
 				                                    SylaRiaFramework.Server.GetBind("careward_cpi"));
 			}
 			
-			if(int.Parse(SylaRiaFramework.Server.GetBind("tapjoy_stage_cpe")) == current_stage)
+			if(int.TryParse(SylaRiaFramework.Server.GetBind("tapjoy_stage_cpe"), out notify_stage) && notify_stage == current_stage)
 			{
 				TapjoyLib.instance.NotifyPid(SylaRiaFramework.Server.GetBind("tapjoy_stage_cpe_id"));
 			}

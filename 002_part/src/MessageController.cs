@@ -21,7 +21,7 @@ public class MessageController : MonoBehaviour {
 	void Singleton() {
 		
 		// 既に存在する場合
-		if (instance == this) {
+		if (instance != null && instance != this) {
 			Destroy (gameObject);
 			return;
 		} else {

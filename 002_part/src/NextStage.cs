@@ -21,10 +21,10 @@ public class NextStage : MonoBehaviour {
 		instance = Instantiate(Resources.Load("Prefabs/story/Story")) as GameObject;
 		instance.name = "Story";
 
-		audiosource.PlayOneShot(audioclip);
+		// The sound plays from its own object, as the parent, which includes this button, is
+		// destroyed.
+		AudioSource.PlayClipAtPoint(audioclip, transform.position);
 		
-		// Destroys the parent, which includes this button; the one-shot sound plays from a source
-		// that is destroyed with it.
 		Destroy (transform.parent.gameObject);
 
 	}

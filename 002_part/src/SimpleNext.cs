@@ -15,7 +15,8 @@ public class SimpleNext : MonoBehaviour {
 	}
 
 	void OnMouseDown() {
-		audiosource.PlayOneShot(audioclip);
+		// The sound plays from its own object, as this button goes with its parent.
+		AudioSource.PlayClipAtPoint(audioclip, transform.position);
 
 		// Destroys the parent holding this button before switching to "02.select".
 		Destroy (transform.parent.gameObject);

@@ -38,15 +38,16 @@ public class StageLeader : MonoBehaviour {
 		var csvData = lines[0].Split (","[0]);
 
 		int obj_num = 0;
-		for(int l = 0; l < csvData.Length; l++){
+		// Only cells from 4, the object list, count; an empty hp cell does not end it.
+		for(int l = 4; l < csvData.Length; l++){
 			if(csvData[l] == string.Empty){
-				// The last empty cell wins; e.g. an empty cell at 11 gives (11-5)/2 = 3 objects.
-				obj_num = (l-5)/2;
+				// The last empty cell wins; e.g. an empty cell at 10 gives (10-4)/2 = 3 objects.
+				obj_num = (l-4)/2;
 			}
 		}
 		if(obj_num == 0){
-			// No empty cell: e.g. 11 cells give (11-3)/2 = 4.
-			obj_num = (csvData.Length - 3)/2;
+			// No empty cell: e.g. 10 or 11 cells give 3.
+			obj_num = (csvData.Length - 4)/2;
 		}
 
 		string[] obj_str = new string[obj_num];
@@ -212,7 +213,7 @@ public class StageLeader : MonoBehaviour {
 				// Grid row mo_y is drawn at y -(mo_y+1)*road_size, hence the increment.
 				mo_y++;
 				s2++;
-				stage_date[mo_x+mo_y*x_max] = 1;
+				stage_date[mo_x+(mo_y-1)*x_max] = 1;
 				pos.x = mo_x*road_size;
 				pos.y = -mo_y*road_size;
 				GameObject paint = Instantiate(paints,pos,Quaternion.identity) as GameObject;

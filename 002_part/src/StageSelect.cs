@@ -35,15 +35,18 @@ public class StageSelect : MonoBehaviour {
 		float offset_x = FindObjectOfType<team_mover>().GetOffsetX();
 		// Squaring compares magnitude: below 0.01 means the offset is within ±0.1.
 		offset_x *= offset_x;
+		// old_position is taken once per press and kept for the whole drag; a press or a release
+		// while the team still moves counts too.
+		if(Input.GetMouseButtonDown(0) && !is_touch)
+		{
+			old_position = Input.mousePosition;
+			is_touch = true;
+		}
+		else if(!Input.GetMouseButton(0))
+			is_touch = false;
+
 		if(offset_x < 0.01)	//ある程度停止してからじゃないと動かないようにぬ
 		{
-			// old_position is taken once per press and kept for the whole drag.
-			if(Input.GetMouseButtonDown(0) && !is_touch)
-			{
-				old_position = Input.mousePosition;
-				is_touch = true;
-			}
-	
 			if(Input.GetMouseButton(0))
 			{
 				//right
@@ -62,8 +65,6 @@ public class StageSelect : MonoBehaviour {
 				}
 
 			}
-			else
-				is_touch = false;
 		}
 	}
 

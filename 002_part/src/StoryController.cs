@@ -19,7 +19,7 @@ public class StoryController : MonoBehaviour {
 	void Singleton() {
 		
 		// 既に存在する場合
-		if (instance == this) {
+		if (instance != null && instance != this) {
 			Destroy (gameObject);
 			return;
 		} else {

@@ -22,10 +22,9 @@ public class TapjoyLib : MonoBehaviour {
 	private static string ENABLE_LOGGING_ANDROID = "disable_advertising_id_check";
 	
 	void Start(){
-		// A second copy destroys the existing component rather than itself, then returns without
-		// subscribing.
+		// A second copy destroys itself, so the live one keeps its subscriptions.
 		if (instance != null) {
-			Destroy (instance);
+			Destroy (gameObject);
 			return;
 		}
 		instance = this;

@@ -9,10 +9,11 @@ public class goal_key : MonoBehaviour {
     void Start()
     {
         game_end = false;
+        is_lock = false;
     }
 
     /// <summary>
-    /// Static so item_key can unlock it without a reference; cleared again on use.
+    /// Static so item_key can unlock it without a reference; cleared at stage start and on use.
     /// </summary>
     private static bool is_lock = false;
 	// Update is called once per frame

@@ -82,6 +82,7 @@ namespace UnityEngine {
 		public void Play() { playing = true; }
 		public void Stop() { playing = false; }
 		public void PlayOneShot(AudioClip clip) { }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 
 	// Orthographic: world = camera position + (screen - screen centre) * orthographicSize * 2 / Screen.height; z = camera z + screen z.

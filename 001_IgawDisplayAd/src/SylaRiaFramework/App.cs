@@ -38,7 +38,9 @@ namespace SylaRiaFramework {
 			page_trans_cnt++;
 
 			int cnt = 1;
-			int.TryParse(Server.GetBind("page_trans_interstitial_cnt"), out cnt);
+			if (!int.TryParse(Server.GetBind("page_trans_interstitial_cnt"), out cnt)) {
+				cnt = 1;
+			}
 
 			Debug.Log("page interstitial:now_cnt=" + page_trans_cnt + "/server_cnt=" + cnt);
 
