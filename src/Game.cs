@@ -42,12 +42,12 @@ public class Game : MonoBehaviour {
 
 		// The tutorial file comes from the next stage number, e.g. current_stage 0 gives
 		// "tutorial1".
-		GameObject _temp = Instantiate(Resources.Load("Prefabs/story/MessageController"), Vector3.zero, Quaternion.identity) as GameObject;
-		_temp.SetActive(true);
-		_temp.transform.parent = interfaceCamera.transform;
-		_temp.transform.position = Vector3.zero;
-		_temp.transform.localPosition = new Vector3(0f, 0f, 1.5f);
-		_temp.GetComponent<MessageController>().readFileName = "tutorial" + stage.ToString();
+		GameObject message_obj = Instantiate(Resources.Load("Prefabs/story/MessageController"), Vector3.zero, Quaternion.identity) as GameObject;
+		message_obj.SetActive(true);
+		message_obj.transform.parent = interfaceCamera.transform;
+		message_obj.transform.position = Vector3.zero;
+		message_obj.transform.localPosition = new Vector3(0f, 0f, 1.5f);
+		message_obj.GetComponent<MessageController>().readFileName = "tutorial" + stage.ToString();
 	}
 	
 	// Update is called once per frame

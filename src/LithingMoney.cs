@@ -4,7 +4,7 @@ public class LithingMoney : MonoBehaviour {
     private Material money_material;
     // Use this for initialization
 	void Start () {
-        // Mended: money_material was never assigned; it is the object's own material.
+        // money_material is the object's own material.
         money_material = renderer.material;
         money_material.color = Color.magenta;
 	}

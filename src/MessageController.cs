@@ -50,7 +50,7 @@ public class MessageController : MonoBehaviour {
 		"<br>", "\n",
 	};
 	
-	private Dictionary<string, GameObject> o;
+	private Dictionary<string, GameObject> prefabObjects;
 	
 	private string[] prefabList = new string[] {
 		"BG",
@@ -128,7 +128,7 @@ public class MessageController : MonoBehaviour {
 	
 	// CommandClickWait
 	IEnumerator CommandClickWait() {
-		// Mended: the tap that ends the wait is cleared, so each "[l]" waits for a tap of its own.
+		// The tap that ends the wait is cleared, so each "[l]" waits for a tap of its own.
 		while (!mb.isClick) {
 			yield return null;
 		}
@@ -142,7 +142,7 @@ public class MessageController : MonoBehaviour {
 			yield break;
 		}
 		
-		SpriteRenderer sr = o["BG"].GetComponent<SpriteRenderer>();
+		SpriteRenderer sr = prefabObjects["BG"].GetComponent<SpriteRenderer>();
 		// No "\r" is removed here, so a file with CRLF line endings makes the load look for a name
 		// ending in a carriage return.
 		sr.sprite = Resources.Load<Sprite>("Texture/story/" + param[1]);
@@ -284,7 +284,7 @@ public class MessageController : MonoBehaviour {
 			}
 		}
 		
-		// Mended: the image was never shown; it is placed as StoryController.CommandImage places it,
+		// The image is placed as StoryController.CommandImage places it,
 		// found again by its name among the StoryImage objects.
 		GameObject targetObj = null;
 		foreach (GameObject go in GameObject.FindGameObjectsWithTag("StoryImage")) {
@@ -339,8 +339,8 @@ public class MessageController : MonoBehaviour {
 			}
 		}
 		
-		tm = o["Message"].GetComponent<TextMesh>();
-		mb = o["MessageBox"].GetComponent<MessageBox>();
+		tm = prefabObjects["Message"].GetComponent<TextMesh>();
+		mb = prefabObjects["MessageBox"].GetComponent<MessageBox>();
 		
 		StartCoroutine(Compile());
 	}
@@ -385,15 +385,15 @@ public class MessageController : MonoBehaviour {
 	}
 	
 	void InitPrefabControl() {
-		o = new Dictionary<string, GameObject>();
+		prefabObjects = new Dictionary<string, GameObject>();
 		foreach (string prefabName in prefabList) {
 			// Each prefab keeps its own world position as its local offset under this controller.
-			o.Add(prefabName, Instantiate(Resources.Load( "Prefabs/story/" + prefabName)) as GameObject);
-			Vector3 pos = o[prefabName].transform.position;
-			o[prefabName].transform.parent = transform;
-			o[prefabName].transform.localPosition = pos;
+			prefabObjects.Add(prefabName, Instantiate(Resources.Load( "Prefabs/story/" + prefabName)) as GameObject);
+			Vector3 pos = prefabObjects[prefabName].transform.position;
+			prefabObjects[prefabName].transform.parent = transform;
+			prefabObjects[prefabName].transform.localPosition = pos;
 
-			o[prefabName].name = prefabName;
+			prefabObjects[prefabName].name = prefabName;
 		}
 	}
 	

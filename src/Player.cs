@@ -22,7 +22,7 @@ public class Player : MonoBehaviour {
 	public static float slip_value = 0.9f;
 	public float moveSpeed;
 	private Animator animator;
-	private int num_id;
+	private int type_hash;
 	void Start () {
 		instance = this;
 		if(!is_hp_)
@@ -37,7 +37,7 @@ public class Player : MonoBehaviour {
 		}
 		get_money = 0;
 		animator = GetComponent<Animator>();
-		num_id = Animator.StringToHash("type");
+		type_hash = Animator.StringToHash("type");
 		is_slip = false;
 		is_move = true;
 		first_pos = transform.position;
@@ -82,15 +82,15 @@ public class Player : MonoBehaviour {
 						if(TouchControler.GetMoveValue().y != 0)
 							velocity.y+=Mathf.Abs(TouchControler.GetMoveValue().y)/TouchControler.GetMoveValue().y;
 					}
-					float i = 1;
-					if(velocity.x>i)
-						velocity.x = i;
-					if(velocity.x<-i)
-						velocity.x = -i;
-					if(velocity.y>i)
-						velocity.y = i;
-					if(velocity.y<-i)
-						velocity.y = -i;
+					float limit = 1;
+					if(velocity.x>limit)
+						velocity.x = limit;
+					if(velocity.x<-limit)
+						velocity.x = -limit;
+					if(velocity.y>limit)
+						velocity.y = limit;
+					if(velocity.y<-limit)
+						velocity.y = -limit;
 					float rotation = TouchControler.icon_rot.z;
 					AllocMem.debug_data = rotation.ToString();
 					float speed = 0.5f;
@@ -99,25 +99,25 @@ public class Player : MonoBehaviour {
 					// speed never goes below 0.5.
 					if(-70 < rotation && rotation < 70)
 					{
-						animator.SetInteger(num_id, 2);
+						animator.SetInteger(type_hash, 2);
 						if(speed<velocity.x * 2 + 0.2f)
 							speed = velocity.x * 2 + 0.2f;
 					}
 					else if(110 < rotation || rotation < -110)
 					{
-						animator.SetInteger(num_id, 3);
+						animator.SetInteger(type_hash, 3);
 						if(speed<-(velocity.x*2)+0.2f)
 							speed = -(velocity.x*2)+0.2f;
 					}
 					else if(70 < rotation && rotation < 110)
 					{
-						animator.SetInteger(num_id, 1);
+						animator.SetInteger(type_hash, 1);
 						if(speed<velocity.y * 2+0.2f)
 							speed = velocity.y * 2+0.2f;
 					}
 					else
 					{
-						animator.SetInteger(num_id, 0);
+						animator.SetInteger(type_hash, 0);
 						if(speed<-(velocity.y * 2) + 0.2f)
 							speed = -(velocity.y * 2) + 0.2f;
 					}
@@ -200,19 +200,19 @@ public class Player : MonoBehaviour {
 		{
 		case 0:
 			velocity.y ++;
-			animator.SetInteger(num_id, 1);
+			animator.SetInteger(type_hash, 1);
 			break;
 		case 1:
 			velocity.y --;
-			animator.SetInteger(num_id, 0);
+			animator.SetInteger(type_hash, 0);
 			break;
 		case 2:
 			velocity.x --;
-			animator.SetInteger(num_id, 3);
+			animator.SetInteger(type_hash, 3);
 			break;
 		case 3:
 			velocity.x ++;
-			animator.SetInteger(num_id, 2);
+			animator.SetInteger(type_hash, 2);
 			break;
 		}
 		move_velocity+= velocity*moveSpeed;

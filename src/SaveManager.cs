@@ -197,15 +197,15 @@ public class SaveManager : MonoBehaviour {
         // otherwise make TryParse fail and leave the limit at 0.
         string[] lines = data.text.Replace("\r\n", "\n").Split('\n');
 
-        // Only the first line is used; prefab[1] is its second comma-separated cell, e.g. a first
+        // Only the first line is used; cells[1] is its second comma-separated cell, e.g. a first
         // line "max,10" gives max_stage 10.
         List<string> arrayLineList = new List<string>(lines);
 
         // 1行目の情報を読み込む
-        string[] prefab = arrayLineList[0].Split(","[0]);
+        string[] cells = arrayLineList[0].Split(","[0]);
 
         // ステージの最大数を文字から整数に変換する
-        int.TryParse(prefab[1], out stage_num);
+        int.TryParse(cells[1], out stage_num);
 
         // ----------------------------------
         // ステージ最大数を代入する

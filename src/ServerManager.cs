@@ -70,9 +70,9 @@ public class ServerManager : MonoBehaviour {
      * IGAWORKSのセットアップ
      */
     private void InitIGAWorks(){
-        TextAsset instance = Resources.Load<TextAsset>(@"Text/template_text/instance");
+        TextAsset instanceText = Resources.Load<TextAsset>(@"Text/template_text/instance");
         Dictionary<string, string> data = new Dictionary<string, string>();
-        string[] lines = instance.text.Replace("\r", "").Split("\n"[0]);
+        string[] lines = instanceText.text.Replace("\r", "").Split("\n"[0]);
         
         foreach (string line in lines)
         {
@@ -124,14 +124,14 @@ public class ServerManager : MonoBehaviour {
 		}
 
         // ネットからの情報持ってくる
-        // Mended: the chips are added to the loaded save, kept, and taken off the server, as Renew does.
+        // The chips are added to the loaded save, kept, and taken off the server, as Renew does.
         SaveManager.DataLoad();
         yield return StartCoroutine(ServerToLocal());
         yield return StartCoroutine(LocalToServer());
         SaveManager.DataSave();
 		int bit = 0;
-		foreach (SceneSelector flag in this.target_scene) {
-			bit |= (int)flag;
+		foreach (SceneSelector scene in this.target_scene) {
+			bit |= (int)scene;
 		}
 		Application.LoadLevel(SceneSelectorName[bit]);
     } // end Init
@@ -242,20 +242,20 @@ public class ServerManager : MonoBehaviour {
 		int callLimit = 0;
 		int.TryParse(SylaRiaFramework.Server.GetBind("limitShare_limit"), out callLimit);
 		
-		long oldTimeUnix = 0;
+		long nowTimeUnix = 0;
 		long nextTimeUnix = 0;
-		long.TryParse(UNIX_EPOCH.AddSeconds(nowTime).ToString(SylaRiaFramework.Server.GetBind("limitShare_diff")), out oldTimeUnix);
+		long.TryParse(UNIX_EPOCH.AddSeconds(nowTime).ToString(SylaRiaFramework.Server.GetBind("limitShare_diff")), out nowTimeUnix);
 		long.TryParse(UNIX_EPOCH.AddSeconds(oldTime).ToString(SylaRiaFramework.Server.GetBind("limitShare_diff")), out nextTimeUnix);
 		
-		if(oldTimeUnix == 0 || nextTimeUnix == 0){
+		if(nowTimeUnix == 0 || nextTimeUnix == 0){
 			Debug.Log("データの取得に失敗");
 			callback(false);
 			yield break;
 		}
 		
-		Debug.Log("a:" + oldTimeUnix + "/b:" + nextTimeUnix + "");
+		Debug.Log("a:" + nowTimeUnix + "/b:" + nextTimeUnix + "");
 		
-		if(oldTimeUnix >= nextTimeUnix){
+		if(nowTimeUnix >= nextTimeUnix){
 			nowCallCnt = 0;
 		}
 		
@@ -393,7 +393,7 @@ public class ServerManager : MonoBehaviour {
 	
 	public static string EncryptRJ256 (string prm_key, string prm_iv, string prm_text_to_encrypt)
 	{
-	    string Sworkiv = prm_text_to_encrypt;
+	    string plainText = prm_text_to_encrypt;
 	    RijndaelManaged RijndaelCipher = new RijndaelManaged();
 	    RijndaelCipher.Padding = PaddingMode.Zeros;
 	    RijndaelCipher.Mode = CipherMode.CBC;
@@ -406,14 +406,14 @@ public class ServerManager : MonoBehaviour {
 	    ICryptoTransform Encryptor = RijndaelCipher.CreateEncryptor(key,iv);
 	    MemoryStream msEncrypt = new MemoryStream();
 	    CryptoStream csEncrypt = new CryptoStream(msEncrypt, Encryptor, CryptoStreamMode.Write);
-	    byte[] toEncryptedArray = System.Text.Encoding.UTF8.GetBytes(Sworkiv);
+	    byte[] toEncryptedArray = System.Text.Encoding.UTF8.GetBytes(plainText);
 	    csEncrypt.Write(toEncryptedArray, 0,  toEncryptedArray.Length);
 	    csEncrypt.FlushFinalBlock();
-	    byte [] encrtpted = msEncrypt.ToArray();
+	    byte [] encrypted = msEncrypt.ToArray();
 	    csEncrypt.Close();
 	    Encryptor.Dispose();
 	    RijndaelCipher.Clear();
-        return (System.Convert.ToBase64String(encrtpted));
+        return (System.Convert.ToBase64String(encrypted));
 	}
 	
 	public static byte[] LoadByte(string file_name, string file_type)

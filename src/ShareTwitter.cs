@@ -16,15 +16,15 @@ public class ShareTwitter : MonoBehaviour {
 		// The post bonus flag is set before posting and is never cleared here, even if the post is
 		// cancelled.
 		SylaRiaFramework.App.isPostBonus = true;
-		int num = SaveManager.FindSaveData().current_stage;
+		int stage = SaveManager.FindSaveData().current_stage;
 		// The stage is padded to three digits, so stage 7 reads share007.jpg; a file must already
 		// exist there under that name.
-		string path = string.Format(Application.persistentDataPath+"/share/share{0:D3}.jpg", num);
+		string path = string.Format(Application.persistentDataPath+"/share/share{0:D3}.jpg", stage);
 		if (Application.loadedLevelName == "05.result") {
-			path = string.Format(Application.persistentDataPath+"/share/share{0:D3}.jpg", num);
+			path = string.Format(Application.persistentDataPath+"/share/share{0:D3}.jpg", stage);
 			SocialConnector.PostMessage (SocialConnector.ServiceType.Twitter, post_mesg, post_url,path);
 		} else {
-			path = string.Format(Application.persistentDataPath+"/share/share{0:D3}.jpg", num);
+			path = string.Format(Application.persistentDataPath+"/share/share{0:D3}.jpg", stage);
 			SocialConnector.PostMessage (SocialConnector.ServiceType.Twitter, post_mesg, post_url,path);
 		}
 	}

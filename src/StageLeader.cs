@@ -10,7 +10,7 @@ public class StageLeader : MonoBehaviour {
 	}
 
 	public static Vector3 center_pos = Vector3.zero;
-	private static int[] stage_date;
+	private static int[] stage_data;
 	public float road_size;
 
 	public float default_hp = 80.0f;
@@ -35,27 +35,27 @@ public class StageLeader : MonoBehaviour {
 
 		// Header row: [0] life meter flag, [1] hp, [2] goal time, [3] goal type, object names at
 		// 5, 7, 9...
-		var csvData = lines[0].Split (","[0]);
+		var header_cells = lines[0].Split (","[0]);
 
 		int obj_num = 0;
 		// Only cells from 4, the object list, count; an empty hp cell does not end it.
-		for(int l = 4; l < csvData.Length; l++){
-			if(csvData[l] == string.Empty){
+		for(int l = 4; l < header_cells.Length; l++){
+			if(header_cells[l] == string.Empty){
 				// The last empty cell wins; e.g. an empty cell at 10 gives (10-4)/2 = 3 objects.
 				obj_num = (l-4)/2;
 			}
 		}
 		if(obj_num == 0){
 			// No empty cell: e.g. 10 or 11 cells give 3.
-			obj_num = (csvData.Length - 4)/2;
+			obj_num = (header_cells.Length - 4)/2;
 		}
 
 		string[] obj_str = new string[obj_num];
-		string goal_type = csvData[3];
+		string goal_type = header_cells[3];
 		int goal_time = 0;
-		int.TryParse(csvData[2],out goal_time);
+		int.TryParse(header_cells[2],out goal_time);
 		for(int o = 0;o < obj_num;o++){
-			obj_str[o] = csvData[(5+o*2)];
+			obj_str[o] = header_cells[(5+o*2)];
 		}
 
 		int obj = 1;
@@ -93,15 +93,15 @@ public class StageLeader : MonoBehaviour {
 		room[obj] = Instantiate((Resources.Load("Prefabs/dummy") as GameObject),pos,Quaternion.identity) as GameObject;
 		room[obj].name = "room[money]";
 
-		var csvData2 = lines[1].Split (","[0]);
-		for(int l2 = 0; l2 < csvData2.Length; l2++){
-			if(csvData2[l2] == string.Empty){
-				x_max = l2;
-				l2 = csvData2.Length;
+		var first_row_cells = lines[1].Split (","[0]);
+		for(int x = 0; x < first_row_cells.Length; x++){
+			if(first_row_cells[x] == string.Empty){
+				x_max = x;
+				x = first_row_cells.Length;
 			}
 		}
 		if(x_max == 0){
-			x_max = csvData2.Length;
+			x_max = first_row_cells.Length;
 		}
 		// Row 0 is the header, so grid rows are lines 1 to lines.Count-2.
 		y_max = lines.Count - 2;
@@ -111,37 +111,37 @@ public class StageLeader : MonoBehaviour {
 		center_pos.y = (float)(y_max/2) * -road_size - road_size;
 		center_pos.z = -1;
 
-		stage_date = new int[x_max*y_max];
-		int none = 0;
+		stage_data = new int[x_max*y_max];
+		int empty_count = 0;
 		bool find_goal = false;//ゴール
 		bool find_player = false;//プレイヤー
 		Vector3 goal = Vector3.zero;
 		Vector3 player = Vector3.zero;
 		
 		for(int y = y_max; y > 0 ; y--){
-			var csvData3 = csvLines[y].Split (","[0]);
+			var row_cells = csvLines[y].Split (","[0]);
 			for(int x = 0 ; x < x_max ; x++){
-				int s = 0;
-				if(csvData3[x] == string.Empty){
+				int cell_value = 0;
+				if(row_cells[x] == string.Empty){
 					// Empty cells count as floor and set the number of coins.
-					none++;
-					csvData3[x] = "0".ToString();
+					empty_count++;
+					row_cells[x] = "0";
 				}
-				if(int.TryParse(csvData3[x],out s)){
+				if(int.TryParse(row_cells[x],out cell_value)){
 					// File row y maps to grid row y-1.
-					stage_date[(y-1)*x_max+x] = s;
+					stage_data[(y-1)*x_max+x] = cell_value;
 				}else{
-					s = 0;
-					stage_date[(y-1)*x_max+x] = s;
+					cell_value = 0;
+					stage_data[(y-1)*x_max+x] = cell_value;
 					// Only the first G and first P count; later ones stay floor.
-					if(csvData3[x] == "G" && !find_goal){
+					if(row_cells[x] == "G" && !find_goal){
 						find_goal = true;
 						goal = new Vector3(x*road_size,-y*road_size,-0.2f);
-						stage_date[(y-1)*x_max+x] = 0;
-					}else if(csvData3[x] == "P" && !find_player){
+						stage_data[(y-1)*x_max+x] = 0;
+					}else if(row_cells[x] == "P" && !find_player){
 						find_player = true;
 						player = new Vector3(x*road_size,-y*road_size,0f);
-						stage_date[(y-1)*x_max+x] = 0;
+						stage_data[(y-1)*x_max+x] = 0;
 					}else{}
 				}
 			}
@@ -162,7 +162,7 @@ public class StageLeader : MonoBehaviour {
 				paint.transform.parent = room[0].transform;
 				paint.name = obj_str[0];
 
-				if(stage_date[(y-1)*x_max+x] == 1){
+				if(stage_data[(y-1)*x_max+x] == 1){
 					BoxCollider2D col = paint.GetComponent<BoxCollider2D>();
 					paint.renderer.enabled = true;
 					Destroy(col);
@@ -177,47 +177,47 @@ public class StageLeader : MonoBehaviour {
 		for(int o = 1 ; o < obj_num ; o++){
 			for(int y = y_max; y > 0 ; y--){
 				for(int x = 0 ; x < x_max ; x++){
-					int n = stage_date[(y-1)*x_max+x];
+					int n = stage_data[(y-1)*x_max+x];
 					if(n == o ){
 						pos.x = x*road_size;
 						pos.y = -y*road_size;
 						// Lower rows get slightly smaller z, so overlapping objects keep a fixed
 						// order.
 						pos.z = -0.4f + -0.0001f*y;
-						GameObject ojbect = Instantiate(Resources.Load( "Prefabs/field/" + obj_str[n])
-						                                as GameObject,pos,Quaternion.identity) as GameObject;
-						if(ojbect.name != "object_rock(Clone)" && ojbect.name.IndexOf("animal") == -1){
-							ojbect.transform.parent = room[n].transform;
-							if(ojbect.rigidbody2D != null){
-								Destroy(ojbect.rigidbody2D);
+						GameObject field_obj = Instantiate(Resources.Load( "Prefabs/field/" + obj_str[n])
+						                                   as GameObject,pos,Quaternion.identity) as GameObject;
+						if(field_obj.name != "object_rock(Clone)" && field_obj.name.IndexOf("animal") == -1){
+							field_obj.transform.parent = room[n].transform;
+							if(field_obj.rigidbody2D != null){
+								Destroy(field_obj.rigidbody2D);
 							}
 						}
 
-						if(ojbect.tag == "Wall"){
-							ojbect.renderer.enabled = true;
+						if(field_obj.tag == "Wall"){
+							field_obj.renderer.enabled = true;
 						}
 					}
 				}
 			}
 		}
 
-		int s2 = 0;
+		int money_count = 0;
 		// 2% of empty cells, truncated, e.g. 150 gives 3 coins.
-		float max = none*0.02f;
-		GameObject paints = Resources.Load("Prefabs/field/item_money_small") as GameObject;
+		float max = empty_count*0.02f;
+		GameObject money_prefab = Resources.Load("Prefabs/field/item_money_small") as GameObject;
 		pos.z = 0;
-		while(s2 < (int)max){
+		while(money_count < (int)max){
 			int mo_x = UnityEngine.Random.Range(0,x_max);
 			int mo_y = UnityEngine.Random.Range(2,y_max);
-			if(stage_date[mo_x+mo_y*x_max]  == 0){
+			if(stage_data[mo_x+mo_y*x_max]  == 0){
 				// Grid row mo_y is drawn at y -(mo_y+1)*road_size, hence the increment.
 				mo_y++;
-				s2++;
-				stage_date[mo_x+(mo_y-1)*x_max] = 1;
+				money_count++;
+				stage_data[mo_x+(mo_y-1)*x_max] = 1;
 				pos.x = mo_x*road_size;
 				pos.y = -mo_y*road_size;
-				GameObject paint = Instantiate(paints,pos,Quaternion.identity) as GameObject;
-				paint.transform.parent = room[obj].transform;
+				GameObject money = Instantiate(money_prefab,pos,Quaternion.identity) as GameObject;
+				money.transform.parent = room[obj].transform;
 			}
 		}
 
@@ -239,12 +239,12 @@ public class StageLeader : MonoBehaviour {
 
 		}else{
 			while(true){
-				int r = UnityEngine.Random.Range(0,x_max);
-				int r2 = UnityEngine.Random.Range(2,y_max);
-				if(stage_date[r+r2*x_max]  == 0){
-					++r2;
+				int rand_x = UnityEngine.Random.Range(0,x_max);
+				int rand_y = UnityEngine.Random.Range(2,y_max);
+				if(stage_data[rand_x+rand_y*x_max]  == 0){
+					++rand_y;
 					find_goal = true;
-					GameObject ob = Instantiate(Resources.Load("Prefabs/field/"+goal_type) as GameObject,new Vector3(r*road_size,-r2*road_size,0),Quaternion.identity) as GameObject;
+					GameObject ob = Instantiate(Resources.Load("Prefabs/field/"+goal_type) as GameObject,new Vector3(rand_x*road_size,-rand_y*road_size,0),Quaternion.identity) as GameObject;
 					ob.name = goal_type;
 					break;
 				}
@@ -257,12 +257,12 @@ public class StageLeader : MonoBehaviour {
 
 		}else{
 			while(true){
-				int r = UnityEngine.Random.Range(0,x_max);
-				int r2 = UnityEngine.Random.Range(2,y_max);
-				if(stage_date[r+r2*x_max]  == 0){
-					++r2;
+				int rand_x = UnityEngine.Random.Range(0,x_max);
+				int rand_y = UnityEngine.Random.Range(2,y_max);
+				if(stage_data[rand_x+rand_y*x_max]  == 0){
+					++rand_y;
 					find_player = true;
-					player_obj = Instantiate(Resources.Load("Prefabs/player/player") as GameObject,new Vector3(r*road_size,-r2*road_size,(-0.1f)),Quaternion.identity) as GameObject;
+					player_obj = Instantiate(Resources.Load("Prefabs/player/player") as GameObject,new Vector3(rand_x*road_size,-rand_y*road_size,(-0.1f)),Quaternion.identity) as GameObject;
 					player_obj.name = "player";
 					break;
 				}
@@ -270,7 +270,7 @@ public class StageLeader : MonoBehaviour {
 		}
 		int mater = 0;
 
-		int.TryParse(csvData[0],out mater);
+		int.TryParse(header_cells[0],out mater);
 
 		// A flag of 1 calls SetLifeMater(false) and leaves player_hp.current_hp unchanged.
 		if(mater == 1){
@@ -278,7 +278,7 @@ public class StageLeader : MonoBehaviour {
 		}else{
 			player_obj.GetComponent<Player>().SetLifeMater(true);
 			int hp = 0;
-			int.TryParse(csvData[1],out hp);
+			int.TryParse(header_cells[1],out hp);
 			// 0 or unparsable hp falls back to default_hp.
 			if(hp != 0){
 				player_hp.current_hp = (float)hp;
@@ -290,7 +290,7 @@ public class StageLeader : MonoBehaviour {
 	}
 	
 	void OnDestroy () {
-		// stage_date is static, so it is cleared when the stage object goes.
-		stage_date = null;
+		// stage_data is static, so it is cleared when the stage object goes.
+		stage_data = null;
 	}
 }

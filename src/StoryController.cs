@@ -44,7 +44,7 @@ public class StoryController : MonoBehaviour {
 		"<br>", "\n",
 	};
 	
-	private Dictionary<string, GameObject> o;
+	private Dictionary<string, GameObject> prefabObjects;
 	
 	private string[] prefabList = new string[] {
 		"BG",
@@ -132,7 +132,7 @@ public class StoryController : MonoBehaviour {
 		// Strips the "\r" left by CRLF files so the sprite name matches.
 		param[1] = param[1].Replace("\r", string.Empty);
 
-		SpriteRenderer sr = o["BG"].GetComponent<SpriteRenderer>();
+		SpriteRenderer sr = prefabObjects["BG"].GetComponent<SpriteRenderer>();
 		sr.sprite = Resources.Load<Sprite>("Texture/story/" + param[1]);
 	}
 	
@@ -335,8 +335,8 @@ public class StoryController : MonoBehaviour {
 			}
 		}
 		
-		tm = o["Message"].GetComponent<TextMesh>();
-		mb = o["MessageBox"].GetComponent<MessageBox>();
+		tm = prefabObjects["Message"].GetComponent<TextMesh>();
+		mb = prefabObjects["MessageBox"].GetComponent<MessageBox>();
 		
 		StartCoroutine(Compile());
 	}
@@ -402,13 +402,13 @@ public class StoryController : MonoBehaviour {
 	}
 	
 	void InitPrefabControl() {
-		o = new Dictionary<string, GameObject>();
+		prefabObjects = new Dictionary<string, GameObject>();
 		foreach (string prefabName in prefabList) {
-			o.Add(prefabName, Instantiate(Resources.Load( "Prefabs/story/" + prefabName)) as GameObject);
+			prefabObjects.Add(prefabName, Instantiate(Resources.Load( "Prefabs/story/" + prefabName)) as GameObject);
 			// Unlike the tutorial controller, world positions are not kept, so each prefab's
 			// position becomes its local offset.
-			o[prefabName].transform.parent = transform;
-			o[prefabName].name = prefabName;
+			prefabObjects[prefabName].transform.parent = transform;
+			prefabObjects[prefabName].name = prefabName;
 			
 		}
 	}

@@ -19,7 +19,7 @@ public class TapjoyLib : MonoBehaviour {
 	public TJPlacement directPlayPlacement;
 	
 	private static string ENABLE_LOGGING_IOS = "TJC_OPTION_ENABLE_LOGGING";
-	private static string ENABLE_LOGGING_ANDROID = "disable_advertising_id_check";
+	private static string DISABLE_ADVERTISING_ID_CHECK_ANDROID = "disable_advertising_id_check";
 	
 	void Start(){
 		// A second copy destroys itself, so the live one keeps its subscriptions.
@@ -158,7 +158,7 @@ public class TapjoyLib : MonoBehaviour {
 	/// </summary>
 	public void HandleEarnedCurrency(string currencyName, int amount){
 		Debug.Log("C#: HandleEarnedCurrency: currencyName: " + currencyName + ", amount: " + amount);
-		SylaRiaFramework.App.stockTapPoints += (int)amount;
+		SylaRiaFramework.App.stockTapPoints += amount;
 		// Runs on this object, so the sync coroutine stops if this object is destroyed.
 		StartCoroutine(ServerManager.instance.LocalToServer());
 	}

@@ -9,7 +9,7 @@ public class bird_AI : MonoBehaviour
 	private bool _Active = true;
 
 	private Vector3 _Speed = new Vector3( 0.0f, 0.0f, 0.0f);
-	private object_animal Object;
+	private object_animal animal;
 
 	private bool HitWall = false;
 	private int frame;
@@ -29,7 +29,7 @@ public class bird_AI : MonoBehaviour
 	void Start()
 	{
 		Player = GameObject.FindWithTag ("Player");
-		Object = GetComponent<object_animal> ();
+		animal = GetComponent<object_animal> ();
 	}
 
 	void Update() 
@@ -40,7 +40,7 @@ public class bird_AI : MonoBehaviour
 		{
 			// The enum order DOWN, UP, RIGHT, LEFT is sent as 0 to 3, so reordering it changes
 			// what object_animal receives.
-			Object.SetDirection((int)direction);
+			animal.SetDirection((int)direction);
 			switch( direction )
 			{
 			case DIRECTION.DOWN:

@@ -15,7 +15,7 @@ public class char_icon_manager : MonoBehaviour {
 		MONEY,
 		MAX,
 	};
-	private bool Infinit = false;
+	private bool Timed = false;
 	private STATE _State = STATE.NONE;
 	private int frame;
 	public int visibleFrame = 60;
@@ -26,13 +26,13 @@ public class char_icon_manager : MonoBehaviour {
 	}
 	
 	void Update () {
-		if( Infinit )
+		if( Timed )
 		{
 			frame--;
 			if( frame <= 0 )
 			{
 				_State = STATE.NONE;
-				Infinit = false;
+				Timed = false;
 				AllFalse();
 			}
 		}
@@ -46,9 +46,9 @@ public class char_icon_manager : MonoBehaviour {
 	/// <summary>
 	/// While a timed state is showing, every call is ignored until visibleFrame frames pass.
 	/// </summary>
-	public void SetState( STATE state, bool infinit = false )
+	public void SetState( STATE state, bool timed = false )
 	{
-		if( !Infinit )
+		if( !Timed )
 		{
 			_State = state;
 			AllFalse();
@@ -58,8 +58,8 @@ public class char_icon_manager : MonoBehaviour {
 			{
 				animator[(int)_State].SetActive( true );
 			}
-			Infinit = infinit;
-			if( Infinit )
+			Timed = timed;
+			if( Timed )
 				frame = visibleFrame;
 		}
 	}

@@ -11,17 +11,17 @@ public class current_timer : MonoBehaviour {
 	}
 	
 	void Update () {
-		int num = 1;
+		int place = 1;
 		int target = goal_timer.current_time;
-		// num is 10 to the power digit_; with digit_ 1 and time 345: 345 % 100 = 45, then 45 / 10
+		// place is 10 to the power digit_; with digit_ 1 and time 345: 345 % 100 = 45, then 45 / 10
 		// = 4.
 		for( int i = 0; i < digit_; i++ )
 		{
-			num *= 10;
+			place *= 10;
 		}
-		target %= num*10;
+		target %= place*10;
 		if(digit_>0)
-		target /= num;
+		target /= place;
 		animator.SetInteger(num_id, target);
 	}
 }

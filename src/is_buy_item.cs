@@ -9,30 +9,30 @@ public class is_buy_item : MonoBehaviour {
     public Sprite active, not_active;
 	// Use this for initialization
 	void Start () {
-        // is_max is 1 when another can be bought, despite its name.
-        int is_max = 0;
+        // can_buy is 1 when another can be bought.
+        int can_buy = 0;
         switch (foot_light_map)
         {
             case 0:
                 if (SaveManager.FindSaveData().item_foot < 100)
                 {
-                    is_max = 1;
+                    can_buy = 1;
                 }
                 break;
             case 1:
                 if (SaveManager.FindSaveData().item_light < 100)
                 {
-                    is_max = 1;
+                    can_buy = 1;
                 }
                 break;
             case 2:
                 if (SaveManager.FindSaveData().itme_map < 100)
                 {
-                    is_max = 1;
+                    can_buy = 1;
                 }
                 break;
         }
-        if (is_max == 0)
+        if (can_buy == 0)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = not_active;
         }
@@ -52,29 +52,29 @@ public class is_buy_item : MonoBehaviour {
     /// </summary>
     void OnMouseDown()
     {
-        int is_max = 0;
+        int can_buy = 0;
         switch (foot_light_map)
         {
             case 0:
                 if (SaveManager.FindSaveData().item_foot < 100)
                 {
-                    is_max = 1;
+                    can_buy = 1;
                 }
                 break;
             case 1:
                 if (SaveManager.FindSaveData().item_light < 100)
                 {
-                    is_max = 1;
+                    can_buy = 1;
                 }
                 break;
             case 2:
                 if (SaveManager.FindSaveData().itme_map < 100)
                 {
-                    is_max = 1;
+                    can_buy = 1;
                 }
                 break;
         }
-        if (is_max == 0)
+        if (can_buy == 0)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = not_active;
         }

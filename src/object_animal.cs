@@ -104,8 +104,8 @@ public class object_animal : MonoBehaviour {
     {
         return is_get;
     }
-    public void SetDirection(int num)
+    public void SetDirection(int direction)
     {
-        animator.SetInteger(id, num);
+        animator.SetInteger(id, direction);
     }
 }
