@@ -1,4 +1,4 @@
-// The scenes, by the names the scripts load: just the objects and fields the jobs use.
+// The scenes, by the names the scripts load: just the objects and fields the game uses.
 using System;
 using UnityEngine;
 using static Host;

@@ -1,4 +1,4 @@
-// Job 18: the album scene, opened from the title.
+// The album scene, opened from the title.
 using System.Linq;
 using UnityEngine;
 using Xunit;

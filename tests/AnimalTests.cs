@@ -1,4 +1,4 @@
-// Animals (job 10), on stage 2: a bird, a dog and a timed animal goal of 120 s.
+// Animals, on stage 2: a bird, a dog and a timed animal goal of 120 s.
 using UnityEngine;
 using Xunit;
 

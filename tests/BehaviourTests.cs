@@ -1,4 +1,4 @@
-// Job 23: the small scene behaviours, on the host's objects where they sit, else on plain objects in the title.
+// The small scene behaviours, on the host's objects where they sit, else on plain objects in the title.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Floors of the maze (job 8), on stage 1 (hole, ice, conveyor, three warps) and stage 47 (dark, lit).
+// Floors of the maze, on stage 1 (hole, ice, conveyor, three warps) and stage 47 (dark, lit).
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Items in a stage (job 11): the item window and the footprint, light and map buttons.
+// Items in a stage: the item window and the footprint, light and map buttons.
 using UnityEngine;
 using Xunit;
 

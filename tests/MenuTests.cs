@@ -1,4 +1,4 @@
-// Jobs 12 (stage menus) and 13 (pause), run as a person does in the host's stage.
+// Stage menus and pause, run as a person does in the host's stage.
 using UnityEngine;
 using Xunit;
 

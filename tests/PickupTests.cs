@@ -1,4 +1,4 @@
-// Pickups (job 9): coins on stage 0, foot, light and map on stage 1, the key and its door on stage 47.
+// Pickups: coins on stage 0, foot, light and map on stage 1, the key and its door on stage 47.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Job 14: the result scene after a person clears stage 0.
+// The result scene after a person clears stage 0.
 using System.IO;
 using SylaRiaFramework;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 19 (the opening scene) and 20 (scene changes with their fades), from the title.
+// The opening scene and scene changes with their fades, from the title.
 using UnityEngine;
 using Xunit;
 

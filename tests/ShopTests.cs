@@ -1,4 +1,4 @@
-// Job 17: the shop scene, opened from the title, and the event gift of stage 1.
+// The shop scene, opened from the title, and the event gift of stage 1.
 using UnityEngine;
 using Xunit;
 

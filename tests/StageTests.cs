@@ -1,4 +1,4 @@
-// Stage play (job 7) and the helpers of the stage tests (floors, pickups, animals, items).
+// Stage play and the helpers of the stage tests (floors, pickups, animals, items).
 using System;
 using System.IO;
 using System.Linq;

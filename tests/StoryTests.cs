@@ -1,4 +1,4 @@
-// The story after a stage (job 5), typed from CSV/storytext/stageN by StoryController.
+// The story after a stage, typed from CSV/storytext/stageN by StoryController.
 using UnityEngine;
 using Xunit;
 

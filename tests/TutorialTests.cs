@@ -1,4 +1,4 @@
-// The tutorial over a stage (job 6): MessageController types CSV/tutorial/tutorialN, N the stage + 1.
+// The tutorial over a stage: MessageController types CSV/tutorial/tutorialN, N the stage + 1.
 using UnityEngine;
 using Xunit;
 
