@@ -22,7 +22,7 @@ public class Player : MonoBehaviour {
 	public static float slip_value = 0.9f;
 	public float moveSpeed;
 	private Animator animator;
-	private int type_hash;
+	private int type_id;
 	void Start () {
 		instance = this;
 		if(!is_hp_)
@@ -37,7 +37,7 @@ public class Player : MonoBehaviour {
 		}
 		get_money = 0;
 		animator = GetComponent<Animator>();
-		type_hash = Animator.StringToHash("type");
+		type_id = Animator.StringToHash("type");
 		is_slip = false;
 		is_move = true;
 		first_pos = transform.position;
@@ -99,25 +99,25 @@ public class Player : MonoBehaviour {
 					// speed never goes below 0.5.
 					if(-70 < rotation && rotation < 70)
 					{
-						animator.SetInteger(type_hash, 2);
+						animator.SetInteger(type_id, 2);
 						if(speed<velocity.x * 2 + 0.2f)
 							speed = velocity.x * 2 + 0.2f;
 					}
 					else if(110 < rotation || rotation < -110)
 					{
-						animator.SetInteger(type_hash, 3);
+						animator.SetInteger(type_id, 3);
 						if(speed<-(velocity.x*2)+0.2f)
 							speed = -(velocity.x*2)+0.2f;
 					}
 					else if(70 < rotation && rotation < 110)
 					{
-						animator.SetInteger(type_hash, 1);
+						animator.SetInteger(type_id, 1);
 						if(speed<velocity.y * 2+0.2f)
 							speed = velocity.y * 2+0.2f;
 					}
 					else
 					{
-						animator.SetInteger(type_hash, 0);
+						animator.SetInteger(type_id, 0);
 						if(speed<-(velocity.y * 2) + 0.2f)
 							speed = -(velocity.y * 2) + 0.2f;
 					}
@@ -200,19 +200,19 @@ public class Player : MonoBehaviour {
 		{
 		case 0:
 			velocity.y ++;
-			animator.SetInteger(type_hash, 1);
+			animator.SetInteger(type_id, 1);
 			break;
 		case 1:
 			velocity.y --;
-			animator.SetInteger(type_hash, 0);
+			animator.SetInteger(type_id, 0);
 			break;
 		case 2:
 			velocity.x --;
-			animator.SetInteger(type_hash, 3);
+			animator.SetInteger(type_id, 3);
 			break;
 		case 3:
 			velocity.x ++;
-			animator.SetInteger(type_hash, 2);
+			animator.SetInteger(type_id, 2);
 			break;
 		}
 		move_velocity+= velocity*moveSpeed;

@@ -15,7 +15,7 @@ public static class Intent
 
 		// 文章とURL（文章の末尾に自動でURLが付加されます）
 		intentObject.Call<AndroidJavaObject>("putExtra",
-		                                     new object[]{"android.intent.extra.TEXT", string.Empty + text + string.Empty + url});
+		                                     new object[]{"android.intent.extra.TEXT", text + url});
 
 		// 投稿タイプ
 		intentObject.Call<AndroidJavaObject>("setType", new object[]{"text/plain"});
